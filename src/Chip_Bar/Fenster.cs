@@ -163,12 +163,12 @@ namespace Chip_Bar
             try
             {                
                 this.Icon = new Icon(bilder + "\\Logos\\das_c.ico");
-                this.HeiseLogo.Image = new Bitmap(bilder + "\\Logos\\heiselogo.jpg");     
-                this.ChipLogo.Image = new Bitmap(bilder + "\\Logos\\chiplogo.jpg");
-                this.SpiegelLogo.Image = new Bitmap(bilder + "\\Logos\\spiegellogo.jpg");
-                this.FocusLogo.Image = new Bitmap(bilder + "\\Logos\\focuslogo.jpg");
-                this.RegisterLogo.Image = new Bitmap(bilder + "\\Logos\\registerlogo.jpg");
-                this.SueddeutscheLogo.Image = new Bitmap(bilder + "\\Logos\\sueddeutschelogo.jpg");
+                this.HeiseLogo.Image = new Bitmap(bilder + "/Logos/heiselogo.jpg");     
+                this.ChipLogo.Image = new Bitmap(bilder + "/Logos/chiplogo.jpg");
+                this.SpiegelLogo.Image = new Bitmap(bilder + "/Logos/spiegellogo.jpg");
+                this.FocusLogo.Image = new Bitmap(bilder + "/Logos/focuslogo.jpg");
+                this.RegisterLogo.Image = new Bitmap(bilder + "/Logos/registerlogo.jpg");
+                this.SueddeutscheLogo.Image = new Bitmap(bilder + "/Logos/sueddeutschelogo.jpg");
             }
             catch (Exception )
             {
@@ -241,7 +241,7 @@ namespace Chip_Bar
             if (auswertenhs.neuenews == true)
             {
                 // Alarm-Logo-Heise laden und ins Logo-Fenster legen.
-                this.HeiseLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\heiselogoalarm.jpg");
+                this.HeiseLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/heiselogoalarm.jpg");
                 // Das Fenster normal anzeigen, damit die News auch gelesen werden!
                 this.WindowState = FormWindowState.Normal;
             }
@@ -251,7 +251,7 @@ namespace Chip_Bar
             AuswertenChip auswertenchip = new AuswertenChip();
             if (auswertenchip.neuenews == true)
             {
-                this.ChipLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\chiplogoalarm.jpg");
+                this.ChipLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/chiplogoalarm.jpg");
                 this.WindowState = FormWindowState.Normal;
             }
 
@@ -259,7 +259,7 @@ namespace Chip_Bar
             AuswertenSpiegel auswertenspiegel = new AuswertenSpiegel();
             if (auswertenspiegel.neuenews == true)
             {
-                this.SpiegelLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\spiegellogoalarm.jpg");
+                this.SpiegelLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/spiegellogoalarm.jpg");
                 this.WindowState = FormWindowState.Normal;
             }
 
@@ -267,7 +267,7 @@ namespace Chip_Bar
             AuswertenFocus auswertenfocus = new AuswertenFocus();
             if (auswertenfocus.neuenews == true)
             {
-                this.FocusLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\focuslogoalarm.jpg");
+                this.FocusLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/focuslogoalarm.jpg");
                 this.WindowState = FormWindowState.Normal;
             }
 
@@ -275,7 +275,7 @@ namespace Chip_Bar
             AuswertenRegister auswertenregister = new AuswertenRegister();
             if (auswertenregister.neuenews == true)
             {
-                this.RegisterLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\registerlogoalarm.jpg");
+                this.RegisterLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/registerlogoalarm.jpg");
                 this.WindowState = FormWindowState.Normal;
             }
 
@@ -283,7 +283,7 @@ namespace Chip_Bar
             AuswertenSueddeutsche auswertensueddeutsche = new AuswertenSueddeutsche();
             if (auswertensueddeutsche.neuenews == true)
             {
-                this.SueddeutscheLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\sueddeutschelogoalarm.jpg");
+                this.SueddeutscheLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/sueddeutschelogoalarm.jpg");
                 this.WindowState = FormWindowState.Normal;
             }
         }
@@ -318,7 +318,7 @@ namespace Chip_Bar
             AuswertenHeise auswertenhs = new AuswertenHeise();            
 
             // Das Heise-Logo auf ein normales Bild setzen
-            this.HeiseLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\heiselogo.jpg");
+            this.HeiseLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/heiselogo.jpg");
 
             
             // Lage dieses Fenster holen:
@@ -340,7 +340,7 @@ namespace Chip_Bar
             AuswertenChip auswertenchip = new AuswertenChip();
 
             // Logo auf normales Bild setzen.
-            this.ChipLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\chiplogo.jpg");
+            this.ChipLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/chiplogo.jpg");
 
             // Lage dieses Fenster holen:
             Point Pposition = this.Location;
@@ -361,7 +361,7 @@ namespace Chip_Bar
             AuswertenSpiegel auswertenspiegel = new AuswertenSpiegel();
 
             // Logo auf normales Bild setzen.
-            this.SpiegelLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\spiegellogo.jpg");
+            this.SpiegelLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/spiegellogo.jpg");
 
             // Lage dieses Fenster holen:
             Point Pposition = this.Location;
@@ -382,7 +382,7 @@ namespace Chip_Bar
             AuswertenFocus auswertenfocus = new AuswertenFocus();
 
             // logo auf normales Bidl setzen
-            this.FocusLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\focuslogo.jpg");
+            this.FocusLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/focuslogo.jpg");
 
             // Lage dieses Fenster holen:
             Point Pposition = this.Location;
@@ -403,7 +403,7 @@ namespace Chip_Bar
             AuswertenRegister auswertenregister = new AuswertenRegister();
 
             // logo auf normales Bidl setzen
-            this.RegisterLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\registerlogo.jpg");
+            this.RegisterLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/registerlogo.jpg");
 
             // Lage dieses Fenster holen:
             Point Pposition = this.Location;
@@ -424,7 +424,7 @@ namespace Chip_Bar
             AuswertenSueddeutsche auswertensueddeutsche = new AuswertenSueddeutsche();
 
             // logo auf normales Bidl setzen
-            this.SueddeutscheLogo.Image = new Bitmap(Arbeitsverzeichnis + "\\Logos\\sueddeutschelogo.jpg");
+            this.SueddeutscheLogo.Image = new Bitmap(Arbeitsverzeichnis + "/Logos/sueddeutschelogo.jpg");
 
             // Lage dieses Fenster holen:
             Point Pposition = this.Location;
