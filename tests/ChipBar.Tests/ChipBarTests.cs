@@ -102,12 +102,10 @@ namespace ChipBar.Tests
             }
         }
 
-        private static object Ausloesen(object ziel, string methode, params object[] argumente)
+        // Ruft eine geschützte On...-Methode auf, wie es ein Klick, Takt oder Fokusverlust täte.
+        private static void Ausloesen(object ziel, string methode, params object[] argumente)
         {
-            Type typ = ziel.GetType();
-            while (typ.GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) == null)
-                typ = typ.BaseType;
-            return typ.GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Invoke(ziel, argumente);
+            ziel.GetType().GetMethod(methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ziel, argumente);
         }
 
         private static System.Windows.Forms.Timer Zeitgeber(Form fenster)
