@@ -42,13 +42,12 @@ namespace ChipBar.Tests
 
         private static int StandInStarten()
         {
-            string[] argumente = { "", seitenordner };
             Directory.CreateDirectory(seitenordner);
             TcpListener frei = new TcpListener(IPAddress.Loopback, 0);
             frei.Start();
             int p = ((IPEndPoint)frei.LocalEndpoint).Port;
             frei.Stop();
-            argumente[0] = p.ToString();
+            string[] argumente = { p.ToString(), seitenordner };
             new Thread(() => NewsSeiten.Server.Main(argumente)) { IsBackground = true }.Start();
             Thread.Sleep(500);
             return p;
@@ -78,6 +77,12 @@ namespace ChipBar.Tests
         private static string Titel(int i, string erste)
         {
             return i == 0 ? erste : "Meldung " + i + ": Größe “Ä” – \"Café\"";
+        }
+
+        // Voller Link der Meldung i von Seite s, wie ihn die Auswertung speichert.
+        private static string Link(int s, int i)
+        {
+            return anfaenge[s] + string.Format(pfade[s], i);
         }
 
         // Schreibt die Schlagzeilen-Datei einer Seite für den Stand-in.
@@ -134,15 +139,14 @@ namespace ChipBar.Tests
             List<string> erwartet = new List<string>();
             for (int i = 0; i < (seite == "chip" ? 10 : 12); i++)
             {
-                string link = anfaenge[s] + string.Format(pfade[s], i);
                 if (seite == "sueddeutsche")
                 {
                     // Jede Schlagzeile steht zweimal: mit dem Link davor und mit ihrem eigenen.
                     string zeile = "Dach " + i + ": " + Titel(i, "Erste Meldung");
-                    erwartet.AddRange(new[] { zeile, i == 0 ? "" : anfaenge[s] + string.Format(pfade[s], i - 1), zeile, link });
+                    erwartet.AddRange(new[] { zeile, i == 0 ? "" : Link(s, i - 1), zeile, Link(s, i) });
                 }
                 else
-                    erwartet.AddRange(new[] { Titel(i, "Erste Meldung"), link });
+                    erwartet.AddRange(new[] { Titel(i, "Erste Meldung"), Link(s, i) });
             }
             Assert.Equal(erwartet, File.ReadAllLines(Path.Combine("temp", seite + ".txt")));
 
@@ -200,7 +204,7 @@ namespace ChipBar.Tests
             RichTextBox ausgabe = (RichTextBox)heise.Controls[0];
             Assert.Equal("Heise Online: News", heise.Text);
             Assert.Equal(string.Join("\n", Enumerable.Range(0, 10).Select(i =>
-                Titel(i, "Erste Meldung") + "\n" + anfaenge[0] + string.Format(pfade[0], i) + "\n")), ausgabe.Text);
+                Titel(i, "Erste Meldung") + "\n" + Link(0, i) + "\n")), ausgabe.Text);
             ausgabe.Select(0, 5);
             Assert.True(ausgabe.SelectionFont.Bold);
             ausgabe.Select(ausgabe.Text.IndexOf("http"), 5);
@@ -210,7 +214,7 @@ namespace ChipBar.Tests
             Newsfenster sz = new Newsfenster(6, 500, 0);
             Assert.Equal("sueddeutsche.de: News", sz.Text);
             Assert.Equal(string.Join("\n", Enumerable.Range(0, 10).Select(i =>
-                "Dach " + i + ": " + Titel(i, "Erste Meldung") + "\n" + anfaenge[5] + string.Format(pfade[5], i) + "\n")), sz.Controls[0].Text);
+                "Dach " + i + ": " + Titel(i, "Erste Meldung") + "\n" + Link(5, i) + "\n")), sz.Controls[0].Text);
         }
 
         [Fact]
