@@ -27,15 +27,15 @@ namespace Chip_Bar_Klasse
             try
             {
                 string zeile;//String um Zeile für Zeile zu lesen
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testheise.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
-                StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testheise.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
+                using StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
 
                 // The response is always decoded as UTF-8, whatever charset the server declares.
                 Encoding euro = Encoding.GetEncoding("utf-8");//ermöglicht Aufrufung der Methode EncodingInfo.GetEncoding
 
                 WebRequest request = WebRequest.Create(url);
-                WebResponse response = request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
+                using WebResponse response = request.GetResponse();
+                using StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
                 // Only lines containing the ticker path are kept, so each kept line is expected to
                 // hold exactly one headline anchor for the parser.
                 zeile = sr.ReadLine();//erste Line wird gelesen
@@ -60,8 +60,8 @@ namespace Chip_Bar_Klasse
                     //einen Schritt weiter gehen
                     zeile = sr.ReadLine();
                 }
-                // Closing the writer flushes buffered lines; if an exception occurs earlier the
-                // writer is never closed and buffered lines can be lost.
+                // Closing the writer flushes buffered lines; on an earlier exception the using
+                // declarations close the writer, the file and the response.
                 sw.Close();//Beenden des Schreibmodus 
                 fs.Close();//Schließen der offenen Datei (testheise.txt)
             }
@@ -98,20 +98,20 @@ namespace Chip_Bar_Klasse
             string zeile2, namen, pfade, filter2 = "\"";//Filter 2 ist ein jedesmal wiederhohlt vorbkommendes Suchmuster
             try//Fehlerueberfeuerung
             {
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Open, System.IO.FileAccess.Read);//Oeffnung der Datei auslesen_testheise mit Streamreader
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Open, System.IO.FileAccess.Read);//Oeffnung der Datei auslesen_testheise mit Streamreader
                 // The previous result file is opened only to read its first line, which is the
                 // newest title from the last run.
-                FileStream fs2 = new FileStream(dateipfad2, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);//Oeffnung der Datei heise mit Streamreader
-                StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
-                StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
+                using FileStream fs2 = new FileStream(dateipfad2, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);//Oeffnung der Datei heise mit Streamreader
+                using StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
+                using StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
                 zeile = sr.ReadLine();//1. Reihe wird eingelesen
                 zeile2 = sr2.ReadLine();
-                // The old file is closed before it is recreated with Create, which truncates it;
-                // reading after that would only see the new content.
+                // The old file is closed after its first line; it is overwritten only after the
+                // parse succeeded, so a failed parse keeps the previous list.
                 sr2.Close();
                 fs2.Close();
-                FileStream fs3 = new FileStream(dateipfad2, System.IO.FileMode.Create, System.IO.FileAccess.Write);//neue Datei "heise.txt" wird erstellt
-                StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalte zeilenweise in die Datei "heise.txt" schreiben
+                MemoryStream fs3 = new MemoryStream();//neue Liste für "heise.txt" wird erst im Speicher aufgebaut
+                using StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalte zeilenweise in die Datei "heise.txt" schreiben
 
                 while (zeile != null)//Schleifendurchlauf bis ins EOF
                 {
@@ -148,7 +148,8 @@ namespace Chip_Bar_Klasse
 
                 sr.Close();
                 fs.Close();//Filestream zum detaillierten Aufbau der Datei aus der datei in den strem ende
-                fs3.Close();//offene erstellte Datei heise.txt schließen
+                fs3.Close();//Liste im Speicher für heise.txt schließen
+                File.WriteAllBytes(dateipfad2, fs3.ToArray());//erst jetzt wird "heise.txt" überschrieben
             
             }
             catch (Exception ex)

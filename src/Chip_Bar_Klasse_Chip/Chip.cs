@@ -23,15 +23,15 @@ namespace Chip_Bar_Klasse_Chip//Dateiziel chip.txt
             try//Verarbeitung öffnen
             {
                 string zeile;//String um Zeile für Zeile zu lesen
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testchip.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
-                StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testchip.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
+                using StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
 
                 // The response is always decoded as UTF-8.
                 Encoding euro = Encoding.GetEncoding("utf-8");//ermöglicht Aufrufung der Methode EncodingInfo.GetEncoding
 
                 WebRequest request = WebRequest.Create(url);//Erstellung einer WebRequest mit der uebergeben URL
-                WebResponse response = request.GetResponse();//Erstellung einer WebRequest Response
-                StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
+                using WebResponse response = request.GetResponse();//Erstellung einer WebRequest Response
+                using StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
 
                 // Only lines containing "Aktuelle News" are kept; the parser later joins them into
                 // one string.
@@ -57,8 +57,8 @@ namespace Chip_Bar_Klasse_Chip//Dateiziel chip.txt
                     //einen Schritt weiter gehen
                     zeile = sr.ReadLine();
                 }
-                // Closing flushes the buffered lines; an exception before this point leaves the
-                // file unflushed.
+                // Closing flushes the buffered lines; an exception before this point closes them
+                // through the using declarations.
                 sw.Close();//Beenden des Schreibmodus 
                 fs.Close();//filestream schließen 
             
@@ -103,18 +103,18 @@ namespace Chip_Bar_Klasse_Chip//Dateiziel chip.txt
 
             try//Oeffnung von filestrems und streamReader/Writer 
             {
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Open, System.IO.FileAccess.Read);//Filestream um testchip.txt in den herauszulesen
-                FileStream fs2 = new FileStream(dateipfad2, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);//Oeffnung der Datei chip mit Streamreader
-                StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
-                StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Open, System.IO.FileAccess.Read);//Filestream um testchip.txt in den herauszulesen
+                using FileStream fs2 = new FileStream(dateipfad2, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);//Oeffnung der Datei chip mit Streamreader
+                using StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
+                using StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
                 zeile = sr.ReadLine();//erste Line wird gelesen
                 zeile2 = sr2.ReadLine();//erste Line wird gelesen
-                // The old chip.txt is read for its first line only and closed before Create
-                // truncates it.
+                // The old chip.txt is read for its first line only; it is overwritten only after
+                // the parse succeeded.
                 sr2.Close();
                 fs2.Close();
-                FileStream fs3 = new FileStream(dateipfad2, System.IO.FileMode.Create, System.IO.FileAccess.Write);//neue Datei "chip.txt" wird erstellt
-                StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalte zeilenweise in die Datei "chip.txt" schreiben
+                MemoryStream fs3 = new MemoryStream();//neue Liste für "chip.txt" wird erst im Speicher aufgebaut
+                using StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalte zeilenweise in die Datei "chip.txt" schreiben
 
                 // All kept lines are joined without separators, so markers spanning two lines
                 // become adjacent.
@@ -131,7 +131,7 @@ namespace Chip_Bar_Klasse_Chip//Dateiziel chip.txt
                     liste = liste.Substring(0, liste.IndexOf("doppelpfeil"));
     
                     // Exactly ten headlines are expected; fewer matches make IndexOf return -1 and
-                    // the parse ends in the catch with a partial file.
+                    // the parse ends in the catch and chip.txt keeps the previous list.
                     for (int a = 0; a < 10 ; a++)
                     {
                         liste = liste.Remove(0, liste.IndexOf(link));
@@ -164,7 +164,8 @@ namespace Chip_Bar_Klasse_Chip//Dateiziel chip.txt
                 }
 
                 sw.Close();//Schreibmodus ende
-                fs3.Close();//offene erstellte Datei chip.txt schließen
+                fs3.Close();//Liste im Speicher für chip.txt schließen
+                File.WriteAllBytes(dateipfad2, fs3.ToArray());//erst jetzt wird "chip.txt" überschrieben
             
             }
             catch (Exception ex)

@@ -23,15 +23,15 @@ namespace Chip_Bar_Klasse_Focus
             try
             {
                 string zeile;//String um Zeile für Zeile zu lesen
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testfocus.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
-                StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testfocus.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
+                using StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
 
                 // The page is always decoded as UTF-8.
                 Encoding euro = Encoding.GetEncoding("utf-8");//ermöglicht Aufrufung der Methode EncodingInfo.GetEncoding
 
                 WebRequest request = WebRequest.Create(url);
-                WebResponse response = request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
+                using WebResponse response = request.GetResponse();
+                using StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
                 zeile = sr.ReadLine();//erste Line wird gelesen
 
                 //Datei wird so lange ausgelesen, bis ans Ende der Datei gelangt
@@ -54,7 +54,8 @@ namespace Chip_Bar_Klasse_Focus
                     //einen Schritt weiter gehen
                     zeile = sr.ReadLine();
                 }
-                // Closing flushes the buffer; an earlier exception leaves it unflushed.
+                // Closing flushes the buffer; on an earlier exception the using declarations
+                // close it.
                 sw.Close();//Beenden des Schreibmodus 
                 fs.Close();//Streamreader und filestrems schließen
             }
@@ -85,18 +86,18 @@ namespace Chip_Bar_Klasse_Focus
             string zeile2, namen, pfade, filter2 = "\"";//Filter 2 ist ein jedesmal wiederhohlt vorbkommendes Suchmuster
             try//Fehlerabgang bei Programmabarbeitung
             {
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Open, System.IO.FileAccess.Read);//Oeffnung der Datei testfocus.txt in den Read-Modus des Filestreams
-                FileStream fs2 = new FileStream(dateipfad2, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);//Oeffnung der Datei focus.txt in den ReadWrite-Modus des FileStreams
-                StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
-                StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Open, System.IO.FileAccess.Read);//Oeffnung der Datei testfocus.txt in den Read-Modus des Filestreams
+                using FileStream fs2 = new FileStream(dateipfad2, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);//Oeffnung der Datei focus.txt in den ReadWrite-Modus des FileStreams
+                using StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
+                using StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
                 zeile = sr.ReadLine();//1. Reihe wird eingelesen
                 // The first line of the previous focus.txt is the newest title from the last run.
                 zeile2 = sr2.ReadLine();
                 sr2.Close();
-                // Closed before Create truncates the same file.
+                // The file is overwritten only after the parse succeeded.
                 fs2.Close();
-                FileStream fs3 = new FileStream(dateipfad2, System.IO.FileMode.Create, System.IO.FileAccess.Write);//neue Datei "focus.txt" wird erstellt
-                StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalte zeilenweise in die Datei "focus.txt" schreiben
+                MemoryStream fs3 = new MemoryStream();//neue Liste für "focus.txt" wird erst im Speicher aufgebaut
+                using StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalte zeilenweise in die Datei "focus.txt" schreiben
 
                 while (zeile != null)//Schleifendurchlauf ins EOF
                 {
@@ -152,7 +153,8 @@ namespace Chip_Bar_Klasse_Focus
                 }
 
                 sw.Close();//Schreibmodus ende
-                fs3.Close();//offene erstellte Datei focus.txt schließen
+                fs3.Close();//Liste im Speicher für focus.txt schließen
+                File.WriteAllBytes(dateipfad2, fs3.ToArray());//erst jetzt wird "focus.txt" überschrieben
 
                 sr.Close();
                 fs.Close();//Filestream zum detaillierten Aufbau der Datei aus der datei in den strem ende

@@ -23,15 +23,15 @@ namespace Chip_Bar_Klasse_Register
             try//Verarbeitung öffnen
             {
                 string zeile, filter;//String um Zeile für Zeile zu lesen
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testregister.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
-                StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testregister.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
+                using StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
 
                 // The page is always decoded as UTF-8.
                 Encoding euro = Encoding.GetEncoding("utf-8");//ermöglicht Aufrufung der Methode EncodingInfo.GetEncoding
 
                 WebRequest request = WebRequest.Create(url);
-                WebResponse response = request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
+                using WebResponse response = request.GetResponse();
+                using StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
                 zeile = sr.ReadLine();//erste Line wird gelesen
 
                 //Datei wird so lange ausgelesen, bis ans Ende der Datei gelangt
@@ -65,7 +65,8 @@ namespace Chip_Bar_Klasse_Register
                     //einen Schritt weiter gehen
                     zeile = sr.ReadLine();
                 }
-                // Closing flushes the buffer; an earlier exception leaves it unflushed.
+                // Closing flushes the buffer; on an earlier exception the using declarations
+                // close it.
                 sw.Close();//Beenden des Schreibmodus 
                 fs.Close();//File-SIO abbauen
             }
@@ -99,19 +100,19 @@ namespace Chip_Bar_Klasse_Register
 
             try//Oeffnung von filestrems und streamReader/Writer 
             {
-                FileStream fs = new FileStream(dateipfad, FileMode.Open, FileAccess.Read);//Filestream um testregister.txt rauszulesen
-                FileStream fs2 = new FileStream(dateipfad2, FileMode.OpenOrCreate, FileAccess.ReadWrite);//FilestreamOeffnung der Datei register mit Streamreader
-                StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
-                StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
+                using FileStream fs = new FileStream(dateipfad, FileMode.Open, FileAccess.Read);//Filestream um testregister.txt rauszulesen
+                using FileStream fs2 = new FileStream(dateipfad2, FileMode.OpenOrCreate, FileAccess.ReadWrite);//FilestreamOeffnung der Datei register mit Streamreader
+                using StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
+                using StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
                 zeile = sr.ReadLine();//1. Reihe wird eingelesen
                 // The first line of the previous register.txt is the newest title from the last
                 // run.
                 zeile2 = sr2.ReadLine();
                 sr2.Close();
-                // Closed before Create truncates the same file.
+                // The file is overwritten only after the parse succeeded.
                 fs2.Close();
-                FileStream fs3 = new FileStream(dateipfad2, FileMode.Create, FileAccess.Write);//neue Datei "register.txt" wird erstellt
-                StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalten zeilenweise in die Datei "register.txt" schreiben
+                MemoryStream fs3 = new MemoryStream();//neue Liste für "register.txt" wird erst im Speicher aufgebaut
+                using StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalten zeilenweise in die Datei "register.txt" schreiben
 
                 // All kept lines are joined without separators.
                 while (zeile != null)//Schleifendurchlauf ins EOF
@@ -137,7 +138,8 @@ namespace Chip_Bar_Klasse_Register
                            + liste.Substring(0, liste.IndexOf(filter2));
                     // The + 10 skips the closing quote and the nine characters after it.
                     liste = liste.Remove(0, (liste.IndexOf(filter2) + 10));
-                    // A missing "</strong>" gives -1 and Substring throws, leaving a partial file.
+                    // A missing "</strong>" gives -1 and Substring throws; register.txt keeps the
+                    // previous list.
                     namen = liste.Substring(0, liste.IndexOf("</strong>"));
 
                     Eindeutschen gutschen = new Eindeutschen(namen);
@@ -159,7 +161,8 @@ namespace Chip_Bar_Klasse_Register
                     neu = false;
                 }
                 sw.Close();//Schließen des StreamWriter's
-                fs3.Close();//offene erstellte Datei register.txt schließen
+                fs3.Close();//Liste im Speicher für register.txt schließen
+                File.WriteAllBytes(dateipfad2, fs3.ToArray());//erst jetzt wird "register.txt" überschrieben
                 //Schließen der Einlese/-gaberdateien
                 sr.Close();
                 fs.Close();//Filestream zum detaillierten Aufbau der Datei aus der datei in den strem ende

@@ -23,15 +23,15 @@ namespace Chip_Bar_Klasse_Spiegel
             try
             {
                 string zeile;//String um Zeile für Zeile zu lesen
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testspiegel.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
-                StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testspiegel.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
+                using StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
 
                 // The page is always decoded as UTF-8.
                 Encoding euro = Encoding.GetEncoding("utf-8");//ermöglicht Aufrufung der Methode EncodingInfo.GetEncoding
 
                 WebRequest request = WebRequest.Create(url);
-                WebResponse response = request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
+                using WebResponse response = request.GetResponse();
+                using StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
                 zeile = sr.ReadLine();//erste Line wird gelesen
 
                 //Datei wird so lange ausgelesen, bis ans Ende der Datei gelangt
@@ -40,7 +40,7 @@ namespace Chip_Bar_Klasse_Spiegel
                         //Filterung der richtigen Zeilen für den Inhalt
                    
                         //kreieren der Regular Expression mit Hilfe des Filters
-                        Regex jaser = new Regex("mehr...");
+                        Regex jaser = new Regex(Regex.Escape("mehr..."));
                     
                         //auf Filter untersuchen, ob die Zeile einen oder mehrere Treffer enthaelt
                         Match treffer2 = jaser.Match(zeile);
@@ -51,7 +51,8 @@ namespace Chip_Bar_Klasse_Spiegel
                     //einen Schritt weiter gehen
                     zeile = sr.ReadLine();
                 }
-                // Closing flushes the buffer; an earlier exception leaves it unflushed.
+                // Closing flushes the buffer; on an earlier exception the using declarations
+                // close it.
                 sw.Close();//Beenden des Schreibmodus 
                 fs.Close();//Schließen filestrem und streamReader/writer 
             }
@@ -85,19 +86,19 @@ namespace Chip_Bar_Klasse_Spiegel
             string link = Regex.Escape("CD3326");//Zeile in der immer der gleiche Link für News steht 
             try
             {
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Open, System.IO.FileAccess.Read);//filestream ist gleich FileReader und ist für das einlesen des kompletten HTML-Codes
-                FileStream fs2 = new FileStream(dateipfad2, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);//Filestream ist Datei File(datei) am Dateipfad Dateipfad, im Modus OpenOrCreate; und dem Schreibrecht mit  ReadWrite
-                StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
-                StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Open, System.IO.FileAccess.Read);//filestream ist gleich FileReader und ist für das einlesen des kompletten HTML-Codes
+                using FileStream fs2 = new FileStream(dateipfad2, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);//Filestream ist Datei File(datei) am Dateipfad Dateipfad, im Modus OpenOrCreate; und dem Schreibrecht mit  ReadWrite
+                using StreamReader sr = new StreamReader(fs);//einlesen der HTML-Datei in den Stream
+                using StreamReader sr2 = new StreamReader(fs2);//einlesen der HTML-Datei in den Stream
                 zeile = sr.ReadLine();//1. Reihe wird eingelesen
                 // The first line of the previous spiegel.txt is the newest title from the last
                 // run.
                 zeile2 = sr2.ReadLine();
                 sr2.Close();
-                // Closed before Create truncates the same file.
+                // The file is overwritten only after the parse succeeded.
                 fs2.Close();
-                FileStream fs3 = new FileStream(dateipfad2, System.IO.FileMode.Create, System.IO.FileAccess.Write);//neue Datei "spiegel.txt" wird erstellt
-                StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalte zeilenweise in die Datei "spiegel.txt" schreiben
+                MemoryStream fs3 = new MemoryStream();//neue Liste für "spiegel.txt" wird erst im Speicher aufgebaut
+                using StreamWriter sw = new StreamWriter(fs3);//StreamWriter wird mit den generierten Inhalte zeilenweise in die Datei "spiegel.txt" schreiben
 
                 while (zeile != null)//Schleifendurchlauf bis EOF
                 {
@@ -177,7 +178,8 @@ namespace Chip_Bar_Klasse_Spiegel
                     neu = false;
                 }
                 sw.Close();//Schließen des StreamWriter's
-                fs3.Close();//offene erstellte Datei spiegel.txt schließen
+                fs3.Close();//Liste im Speicher für spiegel.txt schließen
+                File.WriteAllBytes(dateipfad2, fs3.ToArray());//erst jetzt wird "spiegel.txt" überschrieben
              //Schließen der Einlese/-gaberdateien
                 sr.Close();
                 fs.Close();//Filestream zum detaillierten Aufbau der Datei aus der datei in den strem ende

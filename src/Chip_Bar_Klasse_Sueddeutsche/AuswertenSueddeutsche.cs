@@ -50,14 +50,14 @@ namespace Chip_Bar_Klasse_Sueddeutsche
             try
             {
                 // Filestream erzeugen 
-                FileStream fstemp = new FileStream(pfad_letzte, FileMode.OpenOrCreate, FileAccess.Read);
+                using FileStream fstemp = new FileStream(pfad_letzte, FileMode.OpenOrCreate, FileAccess.Read);
                 // OpenOrCreate lets the first run start with an empty saved list; ReadLine then
                 // returns null and the comparison below reports new news.
-                FileStream fsalt = new FileStream(pfad_alte, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                using FileStream fsalt = new FileStream(pfad_alte, FileMode.OpenOrCreate, FileAccess.ReadWrite);
 
                 // Streamreader erzeugen
-                StreamReader srtemp = new StreamReader(fstemp);
-                StreamReader srpalt = new StreamReader(fsalt);
+                using StreamReader srtemp = new StreamReader(fstemp);
+                using StreamReader srpalt = new StreamReader(fsalt);
 
                 // ...und die erste Zeile der aktuellen Datei auslesen
                 tneu = srtemp.ReadLine();
@@ -69,9 +69,9 @@ namespace Chip_Bar_Klasse_Sueddeutsche
                 srpalt.Close();
                 fsalt.Close();
 
-                // Neuen Filestream erzeugen, Datei überschreiben ...
-                FileStream fsalt2 = new FileStream(pfad_alte, FileMode.Truncate, FileAccess.ReadWrite);
-                StreamWriter swalt = new StreamWriter(fsalt2);
+                // Neue Liste erst im Speicher aufbauen, die Datei wird erst am Ende überschrieben ...
+                MemoryStream fsalt2 = new MemoryStream();
+                using StreamWriter swalt = new StreamWriter(fsalt2);
 
                 // Reguläre Ausdrücke definieren.
                 Regex rb11003399mar5 = new Regex("b11003399mar5");
@@ -110,7 +110,7 @@ namespace Chip_Bar_Klasse_Sueddeutsche
                         // Die beiden Zeilen zusammenfügen
                         nachrichtenlinks = nachrichtenlinks + ": " + tneu;
                     }
-                    else if (matcb12000000mar5.Success)
+                    else if (matcb12000000mar5.Success || matcb15000000mar5.Success)
                     {
                         // Zeilen den Änfang bis einschließlich "mar5" löschen
                         tneu = tneu.Remove(0, tneu.IndexOf("mar5") + 6);
@@ -160,6 +160,7 @@ namespace Chip_Bar_Klasse_Sueddeutsche
                 // Alle Filestrems schließen.
                 swalt.Close();
                 fsalt2.Close();
+                File.WriteAllBytes(pfad_alte, fsalt2.ToArray());
                 srtemp.Close();
                 fstemp.Close();
             }

@@ -20,15 +20,15 @@ namespace Chip_Bar_Klasse_Sueddeutsche//Dateiziel sueddeutsche.txt
             try
             {
                 string zeile;//String um Zeile für Zeile zu lesen
-                FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testsueddeutsche.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
-                StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
+                using FileStream fs = new FileStream(dateipfad, System.IO.FileMode.Create, System.IO.FileAccess.Write);//Datei testsueddeutsche.txt im Modus 'Erstellen' im Arbeitsverzeichnis zum Schreiben wird geöffnet 
+                using StreamWriter sw = new StreamWriter(fs);//neuen StreamWriter "sw" kreiert, der das Schreiben in die Datei erledigt
 
                 // The page is always decoded as UTF-8.
                 Encoding euro = Encoding.GetEncoding("utf-8");//ermöglicht Aufrufung der Methode EncodingInfo.GetEncoding
 
                 WebRequest request = WebRequest.Create(url);
-                WebResponse response = request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
+                using WebResponse response = request.GetResponse();
+                using StreamReader sr = new StreamReader(response.GetResponseStream(), euro);//Datei auslesen mittels StreamReader
                 zeile = sr.ReadLine();//erste Line wird gelesen
 
                 //Datei wird so lange ausgelesen, bis ans Ende der Datei gelangt
@@ -74,7 +74,8 @@ namespace Chip_Bar_Klasse_Sueddeutsche//Dateiziel sueddeutsche.txt
                     //einen Schritt weiter gehen
                     zeile = sr.ReadLine();
                 }
-                // Closing flushes the buffer; an earlier exception leaves it unflushed.
+                // Closing flushes the buffer; on an earlier exception the using declarations
+                // close it.
                 sw.Close();//Beenden des Schreibmodus 
                 fs.Close();//offene Datei schließen und beendet das Einlesen in den Stream von der HTML-Datei
             }

@@ -70,7 +70,7 @@ namespace Chip_Bar_News
 
             this.Ausgabe.Location = new System.Drawing.Point(1, 1);
             this.Ausgabe.Name = "Ausgabe";
-            this.Ausgabe.Size = new System.Drawing.Size(178, 804);
+            this.Ausgabe.Size = new System.Drawing.Size(178, 698);
     	    this.Ausgabe.LinkClicked += new System.Windows.Forms.LinkClickedEventHandler(this.Ausgabe_LinkClicked);
             timer1.Enabled = true;
 	   	// 60000 ms gives one minute before the window closes itself.
@@ -280,6 +280,11 @@ namespace Chip_Bar_News
 				{
 					 if(test!=2)
 					 {
+						  // A headline without its link at the end of the list ends the loop here.
+						  if(test+2>=groesse)
+						  {
+							   return;
+						  }
 						  Ausgabe.AppendText("\n");
 						  // Each headline after the first jumps two indices ahead. For example,
 						  // after 2 and 3 the loop shows 6 and 7, then 10 and 11, so 4, 5, 8 and 9

@@ -153,6 +153,18 @@ namespace ChipBar.Tests
             Assert.False(Laden(seite));
             Schlagzeilen(seite, "Neue erste Meldung", 12);
             Assert.True(Laden(seite));
+
+            // Eine Seite ohne Schlagzeilen und ein gescheiterter Abruf lassen die gespeicherte Liste
+            // stehen und keine Datei offen: der nächste Abruf meldet die neue erste Schlagzeile.
+            string[] gespeichert = File.ReadAllLines(Path.Combine("temp", seite + ".txt"));
+            Schlagzeilen(seite, "", 0);
+            Assert.False(Laden(seite));
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", 1);
+            Assert.False(Laden(seite));
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            Assert.Equal(gespeichert, File.ReadAllLines(Path.Combine("temp", seite + ".txt")));
+            Schlagzeilen(seite, "Dritte erste Meldung", 12);
+            Assert.True(Laden(seite));
         }
 
         [Fact]
@@ -215,6 +227,11 @@ namespace ChipBar.Tests
             Assert.Equal("sueddeutsche.de: News", sz.Text);
             Assert.Equal(string.Join("\n", Enumerable.Range(0, 10).Select(i =>
                 "Dach " + i + ": " + Titel(i, "Erste Meldung") + "\n" + Link(5, i) + "\n")), sz.Controls[0].Text);
+
+            // Eine letzte Schlagzeile ohne Link wird nicht gezeigt.
+            File.WriteAllText(Path.Combine("temp", "testsueddeutsche.txt"), "<p class=\"b12000000mar5\">Mit Link</p>\n"
+                + "<p class=\"r12000000mar5\"><a href=\"/artikel/1/\">mehr</a></p>\n<p class=\"b12000000mar5\">Ohne Link</p>\n");
+            Assert.Equal("Mit Link\nwww.sueddeutsche.de/artikel/1/\n", new Newsfenster(6, 500, 0).Controls[0].Text);
         }
 
         [Fact]
@@ -296,11 +313,13 @@ namespace ChipBar.Tests
             new AuswertenFocus();
             Assert.Equal(new[] { "Größer", "http://news.focus.msn.de/G/meldung-1.htm" }, File.ReadAllLines(Path.Combine("temp", "focus.txt")));
 
-            // Süddeutsche: Schlagzeile ohne Dachzeile.
+            // Süddeutsche: Schlagzeilen ohne Dachzeile, klein und groß.
             File.WriteAllText(Path.Combine("temp", "testsueddeutsche.txt"),
-                "<p class=\"b12000000mar5\">Ohne Dach</p>\n<p class=\"r12000000mar5\"><a href=\"/artikel/1/\">mehr</a></p>\n");
+                "<p class=\"b12000000mar5\">Ohne Dach</p>\n<p class=\"r12000000mar5\"><a href=\"/artikel/1/\">mehr</a></p>\n"
+                + "<p class=\"b15000000mar5\">Groß</p>\n<p class=\"r12000000mar5\"><a href=\"/artikel/2/\">mehr</a></p>\n");
             new AuswertenSueddeutsche();
-            Assert.Equal(new[] { "Ohne Dach", "", "Ohne Dach", "www.sueddeutsche.de/artikel/1/" }, File.ReadAllLines(Path.Combine("temp", "sueddeutsche.txt")));
+            Assert.Equal(new[] { "Ohne Dach", "", "Ohne Dach", "www.sueddeutsche.de/artikel/1/", "Groß", "www.sueddeutsche.de/artikel/1/",
+                "Groß", "www.sueddeutsche.de/artikel/2/" }, File.ReadAllLines(Path.Combine("temp", "sueddeutsche.txt")));
         }
 
         [Fact]
