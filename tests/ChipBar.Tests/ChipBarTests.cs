@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Chip_Bar;
@@ -165,6 +166,35 @@ namespace ChipBar.Tests
             Assert.Equal(gespeichert, File.ReadAllLines(Path.Combine("temp", seite + ".txt")));
             Schlagzeilen(seite, "Dritte erste Meldung", 12);
             Assert.True(Laden(seite));
+
+            // Ein Abruf, der mitten in der Seite abbricht, schreibt die empfangenen Zeilen ganz in test<seite>.txt.
+            string[] gefiltert = File.ReadAllLines(Path.Combine("temp", "test" + seite + ".txt"));
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", AbbrechenderProxy());
+            Assert.False(Laden(seite));
+            Assert.Equal(gefiltert, File.ReadAllLines(Path.Combine("temp", "test" + seite + ".txt")));
+        }
+
+        // Proxy für eine Anfrage: holt die Seite vom Stand-in und bricht die Verbindung vor dem letzten Chunk ab.
+        private static int AbbrechenderProxy()
+        {
+            TcpListener lauscher = new TcpListener(IPAddress.Loopback, 0);
+            lauscher.Start();
+            new Thread(() =>
+            {
+                using (TcpClient client = lauscher.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    StreamReader sr = new StreamReader(stream);
+                    string adresse = sr.ReadLine().Split(' ')[1];
+                    while (sr.ReadLine() != "") { }
+                    byte[] seite = new WebClient { Proxy = new WebProxy("127.0.0.1", port) }.DownloadData(adresse);
+                    byte[] kopf = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n" + seite.Length.ToString("x") + "\r\n");
+                    stream.Write(kopf, 0, kopf.Length);
+                    stream.Write(seite, 0, seite.Length);
+                }
+                lauscher.Stop();
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)lauscher.LocalEndpoint).Port;
         }
 
         [Fact]
