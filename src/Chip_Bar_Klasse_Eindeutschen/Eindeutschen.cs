@@ -57,8 +57,8 @@ namespace Chip_Bar_Klasse_Eindeutschen
             MatchCollection rs1 = rrs1.Matches(alte_news);
             MatchCollection ld1 = rld1.Matches(alte_news);
             MatchCollection rd1 = rrd1.Matches(alte_news);
-            MatchCollection em = ree.Matches(alte_news);
-            MatchCollection ee = rem.Matches(alte_news);
+            MatchCollection ee = ree.Matches(alte_news);
+            MatchCollection em = rem.Matches(alte_news);
 
             // Die passenden Abschnitt eindeutschen.
 
@@ -176,15 +176,14 @@ namespace Chip_Bar_Klasse_Eindeutschen
                 alte_news = alte_news.Remove(alte_news.IndexOf("&rdquo;"), 7);
             }
 
-            // The loop counters em and ee hold é and è counts respectively despite their names.
-            for (int i = 0; i < em.Count; i++)
+            for (int i = 0; i < ee.Count; i++)
             {
                 alte_news = alte_news.Insert(alte_news.IndexOf("&eacute;"), "é");
                 // Both accent entities are 8 characters long, unlike the 5 to 7 of the others.
                 alte_news = alte_news.Remove(alte_news.IndexOf("&eacute;"), 8);
             }
 
-            for (int i = 0; i < ee.Count; i++)
+            for (int i = 0; i < em.Count; i++)
             {
                 alte_news = alte_news.Insert(alte_news.IndexOf("&egrave;"), "è");
                 alte_news = alte_news.Remove(alte_news.IndexOf("&egrave;"), 8);
