@@ -46,10 +46,10 @@ namespace Chip_Bar_Klasse_Chip//Dateiziel chip.txt
                     String pattern = "Aktuelle News";
                     
                     //kreieren der Regular Expression mit Hilfe des Filters
-                    Regex rettichter = new Regex(pattern);
+                    Regex zeilenfilter = new Regex(pattern);
                     
                     //auf Filter untersuchen, ob die Zeile einen oder mehrere Treffer enthaelt
-                    Match treffer = rettichter.Match(zeile);
+                    Match treffer = zeilenfilter.Match(zeile);
                     
                     //Programmdurchlauf ueberpruefung, ob Treffer vorhanden sind
                     if (treffer.Success)//falls ja, dann...

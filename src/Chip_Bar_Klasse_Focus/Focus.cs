@@ -43,10 +43,10 @@ namespace Chip_Bar_Klasse_Focus
                     String pattern = Regex.Escape("face=\"Arial, Geneva, Helvetica\" size=\"2\"><b>");
                     
                     //kreieren der Regular Expression mit Hilfe des Filters
-                    Regex rettichter = new Regex(pattern);
+                    Regex zeilenfilter = new Regex(pattern);
                     
                     //auf Filter untersuchen, ob die Zeile einen oder mehrere Treffer enthaelt
-                    Match treffer = rettichter.Match(zeile);
+                    Match treffer = zeilenfilter.Match(zeile);
                     
                     //Programmdurchlauf ueberpruefung, ob Treffer vorhanden sind
                     if (treffer.Success)//falls ja, dann...
@@ -106,10 +106,10 @@ namespace Chip_Bar_Klasse_Focus
 
                     // Lines with an OnClick handler carry an absolute URL instead of a relative
                     // one.
-                    Regex asdrubal = new Regex("OnClick");
-                    Match demetrius = asdrubal.Match(zeile);
+                    Regex onclickfilter = new Regex("OnClick");
+                    Match onclicktreffer = onclickfilter.Match(zeile);
 
-                    if (demetrius.Success)
+                    if (onclicktreffer.Success)
                     {
                         // Drops everything up to and including ".de" so only the path stays.
                         zeile = zeile.Remove(0, (zeile.IndexOf(".de") + 3));
@@ -120,7 +120,7 @@ namespace Chip_Bar_Klasse_Focus
 
                     pfade = "http://news.focus.msn.de"//hinzufuegung des Links Anfang
                            + zeile.Substring(0, zeile.IndexOf(filter2));//Entfernung alles nach dem Link
-                    if (demetrius.Success)
+                    if (onclicktreffer.Success)
                     {
                         // Jumps to "false" so the next quote found is the one before the link
                         // text.

@@ -43,10 +43,10 @@ namespace Chip_Bar_Klasse_Register
                     filter = "form";
 
                     //kreieren der Regular Expression mit Hilfe des Filters
-                    Regex rettichter = new Regex(filter);
+                    Regex zeilenfilter = new Regex(filter);
 
                     //auf Filter untersuchen, ob die Zeile einen oder mehrere Treffer enthaelt
-                    Match treffer = rettichter.Match(zeile);
+                    Match treffer = zeilenfilter.Match(zeile);
 
                     //Programmdurchlauf ueberpruefung, ob Treffer vorhanden sind
                     if (treffer.Success)//falls ja, dann...
@@ -124,13 +124,13 @@ namespace Chip_Bar_Klasse_Register
                 // ends.
                 liste = liste.Remove(0, liste.IndexOf("indexheadlink"));
 
-                Regex jaelke = new Regex("href=");
+                Regex hreffilter = new Regex("href=");
                 // Counts hrefs in the rest of the text; each counted href is expected to be
                 // followed by a title.
-                MatchCollection kolosseum = jaelke.Matches(liste);
+                MatchCollection hreftreffer = hreffilter.Matches(liste);
 
                 // This loop variable hides the field a, so zaehler is not changed.
-                for (int a = 0; a < kolosseum.Count ; a++)
+                for (int a = 0; a < hreftreffer.Count ; a++)
                 {
                     //Zusamenfuegung <a href=" und " >
                     liste = liste.Remove(0, (liste.IndexOf("href=" + filter2) + 6));//was vor href= steht wird Rausgefiltert + Laenge von href="

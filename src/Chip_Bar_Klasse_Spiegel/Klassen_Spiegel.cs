@@ -40,13 +40,13 @@ namespace Chip_Bar_Klasse_Spiegel
                         //Filterung der richtigen Zeilen für den Inhalt
                    
                         //kreieren der Regular Expression mit Hilfe des Filters
-                        Regex jaser = new Regex(Regex.Escape("mehr..."));
+                        Regex zeilenfilter = new Regex(Regex.Escape("mehr..."));
                     
                         //auf Filter untersuchen, ob die Zeile einen oder mehrere Treffer enthaelt
-                        Match treffer2 = jaser.Match(zeile);
+                        Match treffer = zeilenfilter.Match(zeile);
                     
                         //Programmdurchlauf ueberpruefung, ob Treffer vorhanden sind
-                        if (treffer2.Success)//falls ja, dann...
+                        if (treffer.Success)//falls ja, dann...
                             sw.WriteLine(zeile);//wird das Ergebnis in die vorher geoeffnete Datei geschrieben
                     //einen Schritt weiter gehen
                     zeile = sr.ReadLine();
@@ -104,18 +104,18 @@ namespace Chip_Bar_Klasse_Spiegel
                 {
                     //Filtern der Dateien nach Inhalt
                     //Konvertierung des Suchmusters in eine Regular Expression
-                    Regex koenigsberger = new Regex(link);
+                    Regex linkfilter = new Regex(link);
                     
                     //Uebereinstimmung mit dem Filter
-                    Match umaos = koenigsberger.Match(zeile);
+                    Match linktreffer = linkfilter.Match(zeile);
                     
                     // Second line format: title split around a black font tag, handled in the else
                     // branch.
-                    Regex sesseiker = new Regex("font color=\"black\"");
-                    Match shark = sesseiker.Match(zeile);
+                    Regex schwarzfilter = new Regex("font color=\"black\"");
+                    Match schwarztreffer = schwarzfilter.Match(zeile);
 
                     //auf Filter untersuchen, ob die Zeile einen oder mehrere Treffer enthaelt
-                    if (umaos.Success)//um weitere Zeilen ueberpruefung, ob Treffer vorhanden sind
+                    if (linktreffer.Success)//um weitere Zeilen ueberpruefung, ob Treffer vorhanden sind
                     {
                         // The + 6 skips "href=" and the opening quote.
                         zeile = zeile.Remove(0, (zeile.IndexOf("href=")) + 6);//entfernung alles vor href=
@@ -139,7 +139,7 @@ namespace Chip_Bar_Klasse_Spiegel
 
                         zeile = sr.ReadLine();//bewgegung einen Zeileschritt weiter
                     }
-                    else if (shark.Success)
+                    else if (schwarztreffer.Success)
                     {
                         zeile = zeile.Remove(0, (zeile.IndexOf("href=")) + 6);//entfernung alles vor href=
                         pfade = "http://www.spiegel.de"//hinzufuegung des Links Anfang

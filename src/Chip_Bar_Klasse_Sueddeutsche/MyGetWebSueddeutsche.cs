@@ -37,16 +37,16 @@ namespace Chip_Bar_Klasse_Sueddeutsche//Dateiziel sueddeutsche.txt
                     //Filterung der richtigen Zeilen für den Inhalt
 
                     //Konvertierung des Suchmusters in eine Regular Expression
-                    Regex jaser1 = new Regex("b11003399mar5");
+                    Regex zeilenfilter1 = new Regex("b11003399mar5");
                     // Four class markers select the headline paragraphs.
-                    Regex jaser2 = new Regex("b15000000mar5");
-                    Regex jaser3 = new Regex("r12000000mar5");
-                    Regex jaser4 = new Regex("b12000000mar5");
+                    Regex zeilenfilter2 = new Regex("b15000000mar5");
+                    Regex zeilenfilter3 = new Regex("r12000000mar5");
+                    Regex zeilenfilter4 = new Regex("b12000000mar5");
                     //auf Filter untersuchen, ob die Zeile einen oder mehrere Treffer enthaelt
-                    Match treffer1 = jaser1.Match(zeile);
-                    Match treffer2 = jaser2.Match(zeile);
-                    Match treffer3 = jaser3.Match(zeile);
-                    Match treffer4 = jaser4.Match(zeile);
+                    Match treffer1 = zeilenfilter1.Match(zeile);
+                    Match treffer2 = zeilenfilter2.Match(zeile);
+                    Match treffer3 = zeilenfilter3.Match(zeile);
+                    Match treffer4 = zeilenfilter4.Match(zeile);
                     //Programmdurchlauf ueberpruefung, ob Treffer vorhanden sind
                     if (   ((treffer1.Success)&&(zeile.Length>(zeile.IndexOf("mar5")+6)))
                         || ((treffer2.Success) && (zeile.Length > (zeile.IndexOf("mar5") + 6)))
