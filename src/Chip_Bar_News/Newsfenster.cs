@@ -26,10 +26,9 @@ namespace Chip_Bar_News
         /// </summary>
         public Newsfenster(int b,int x_intern,int y_intern)
         {
-		Rectangle bounds = new Rectangle();
 		// The coordinates are stored relative to the working area, so a taskbar at the top or left
 		// shifts them.
-		bounds = Screen.GetWorkingArea(this);
+		Rectangle bounds = Screen.GetWorkingArea(this);
 		x = x_intern - bounds.X;
 		y = y_intern - bounds.Y;
 
